@@ -3,17 +3,15 @@
 cd "$(dirname "$0")"
 dotnet build src >/dev/null && dotnet build example >/dev/null || exit 1
 export PATH="$PWD/stubs:$PATH" WEVTUTIL_LOG="$PWD/test.log"
-passed=0
 failed=0
 check() # the line wevtutil.exe must receive, then the example's parameters
 {
     rm -f "$WEVTUTIL_LOG"
     mono example/bin/Debug/net48/Example.exe "${@:2}" src/bin/Debug/net48/ManifestInstaller.dll
-    if [ "$(cat "$WEVTUTIL_LOG")" = "$1" ]; then passed=$((passed + 1)); else failed=$((failed + 1)); echo "FAIL: ${*:2}"; fi
+    [ "$(cat "$WEVTUTIL_LOG")" = "$1" ] || { failed=1; echo "FAIL: ${*:2}"; }
 }
 check "[im][my app.man]" "/manifest=my app.man"
 check "[um][my app.man]" /u "/manifest=my app.man"
 check "[im][]"
 check "[im][my app.man]" '/manifest=my "app.man'
-echo "$passed passed, $failed failed"
-[ "$failed" -eq 0 ]
+exit $failed
